@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+public class NewLevel : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start()
+	{
+
+		StartCoroutine("StartLevel");
+		ZombieMovement.RELOAD();
+	}
+
+	private AsyncOperation async;
+
+	private void OnGUI()
+	{
+		float a = Screen.width* 256/1179;
+		float b = Screen.height* 528 / 664;
+		float  c = Screen.width* 635/1179;
+		float d= Screen.height* 64/664;
+		
+		GUI.HorizontalScrollbar(new Rect(a,b,c ,d),0 , async.progress*100, 0, 100);
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+
+	System.Collections.IEnumerator StartLevel()
+	{
+		async = Application.LoadLevelAsync(Global.CUR_LEVEL + "lvl");
+		
+		if (async.isDone)
+			yield return async;
+		yield return null;
+	}
+}
