@@ -1,0 +1,34 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the player does, with fresh static state and empty PlayerPrefs, and drives
+/// it with the player's commands.
+/// </summary>
+static class Play {
+
+	public static void Start() {
+		foreach (Assembly assembly in new[] { typeof(Global).Assembly, typeof(Engine).Assembly })
+			foreach (Type type in assembly.GetTypes()) {
+				if (type.IsGenericTypeDefinition)
+					continue;
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				type.TypeInitializer?.Invoke(null, null);
+			}
+		Player.Start();
+	}
+
+	/// <summary>Runs the commands and returns the last screen.</summary>
+	public static string Do(params string[] commands) {
+		string screen = null;
+		foreach (string command in commands)
+			screen = Player.Run(command);
+		return screen;
+	}
+}
