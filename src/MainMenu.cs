@@ -748,7 +748,7 @@ public class MainMenu : MonoBehaviour {
 					if(Global.IS_SOUND_ON())
 						GameObject.Find("btn_click").GetComponent<AudioSource>().Play();
 					
-					Global.ADD_MONEY (-6000);
+					Global.ADD_MONEY (-Perks.GET_COST_SILVER(ChousenPerk));
 					
 					Global.PERK_OPEN(ChousenPerk);
 					state = State.nepku_xyepku;
@@ -764,7 +764,7 @@ public class MainMenu : MonoBehaviour {
 					if(Global.IS_SOUND_ON())
 						GameObject.Find("btn_click").GetComponent<AudioSource>().Play();
 					
-					Global.ADD_GOLD (-10);
+					Global.ADD_GOLD (-Perks.GET_COST_GOLD(ChousenPerk));
 					Global.PERK_OPEN(ChousenPerk);
 					state = State.nepku_xyepku;
 				}

@@ -17,11 +17,25 @@ static class Play {
 				if (type.IsGenericTypeDefinition)
 					continue;
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-					if (!f.IsLiteral && !f.IsInitOnly)
+					if (f.IsInitOnly)
+						f.FieldType.GetMethod("Clear", Type.EmptyTypes)?.Invoke(f.GetValue(null), null);
+					else if (!f.IsLiteral)
 						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 				type.TypeInitializer?.Invoke(null, null);
 			}
 		Player.Start();
+	}
+
+	/// <summary>Starts the game and waits until the menu takes touches.</summary>
+	public static string Menu() {
+		Start();
+		return Do("wait 25");
+	}
+
+	/// <summary>Starts a run from the menu's Play button.</summary>
+	public static string Run() {
+		Menu();
+		return Do("tap 75 80", "wait 1");
 	}
 
 	/// <summary>Runs the commands and returns the last screen.</summary>
