@@ -126,6 +126,7 @@ public class Movement : MonoBehaviour
 				{
 					o.transform.position += new Vector3(PlayerMovement.Serfing*-0.05f,0,-0.05f);
 				}
+				Explode.FixedUpdate();
 			}catch{}
 		}
 	}

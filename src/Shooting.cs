@@ -124,20 +124,21 @@ public class Shooting : MonoBehaviour {
 			// Кровь
 			if(zombie_rank>=0)
 			{
+				float damageKoef = (Global.PERKNUM1 == 3 || Global.PERKNUM2 == 3) ? 2f : 1f;
 				if(Random.Range(0, 100)>80)
 				{
 					GameObject.Find("blood1").transform.position = new Vector3(ZombieMovement.zombies[zombie_rank].transform.position.x, Random.Range(1.4f,1.5f), zombie_posZ - 1f);
 					GameObject.Find("blood1").GetComponent<ParticleEmitter>().Emit(Random.Range(18,20));//Эммит кровищи 
 					GameObject.Find("blood2").transform.position = new Vector3(ZombieMovement.zombies[zombie_rank].transform.position.x, Random.Range(1.4f,1.5f), zombie_posZ - 1f);
 					GameObject.Find("blood2").GetComponent<ParticleEmitter>().Emit(Random.Range(18,20));//Эммит кровищи 
-					ZombieMovement.health[zombie_rank] -= Random.Range(Weapon.DAMAGE_MIN*300, Weapon.DAMAGE_MAX*300);
+					ZombieMovement.health[zombie_rank] -= damageKoef * Random.Range(Weapon.DAMAGE_MIN*300, Weapon.DAMAGE_MAX*300);
 				}		
 				else
 				{
 					GameObject.Find("bodyblood").transform.position = new Vector3(ZombieMovement.zombies[zombie_rank].transform.position.x, Random.Range(0.8f,1.2f), zombie_posZ);
 					GameObject.Find("bodyblood").GetComponent<ParticleSystem>().startSpeed = Random.Range(0.01f, 1.5f);
 					GameObject.Find("bodyblood").GetComponent<ParticleSystem>().Emit(Random.Range(10, 100));//Эммит кровищи с тела
-					ZombieMovement.health[zombie_rank] -= Random.Range(Weapon.DAMAGE_MIN*100, Weapon.DAMAGE_MAX*100);	
+					ZombieMovement.health[zombie_rank] -= damageKoef * Random.Range(Weapon.DAMAGE_MIN*100, Weapon.DAMAGE_MAX*100);	
 				}
 				isBlooded = true;
 				//Зомби убит	

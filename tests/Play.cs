@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -11,7 +12,12 @@ using Xunit;
 /// </summary>
 static class Play {
 
+	static Dictionary<FieldInfo, object> initial;
+
+	/// <summary>Puts every static field of the game and the stand-ins back as it was first read.</summary>
 	public static void Start() {
+		bool first = initial == null;
+		initial ??= new Dictionary<FieldInfo, object>();
 		foreach (Assembly assembly in new[] { typeof(Global).Assembly, typeof(Engine).Assembly })
 			foreach (Type type in assembly.GetTypes()) {
 				if (type.IsGenericTypeDefinition)
@@ -19,10 +25,11 @@ static class Play {
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 					if (f.IsInitOnly)
 						f.FieldType.GetMethod("Clear", Type.EmptyTypes)?.Invoke(f.GetValue(null), null);
-					else if (!f.IsLiteral)
-						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				type.TypeInitializer?.Invoke(null, null);
+					else if (first && !f.IsLiteral)
+						initial[f] = f.GetValue(null);
 			}
+		foreach (KeyValuePair<FieldInfo, object> field in initial)
+			field.Key.SetValue(null, field.Value);
 		Player.Start();
 	}
 
