@@ -74,7 +74,7 @@ namespace UnityEngine {
 
 		public Transform transform => gameObject.transform;
 
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public override string name => gameObject.name;
 	}
 
 	public class Behaviour : Component {
@@ -104,7 +104,7 @@ namespace UnityEngine {
 			set => localPosition = parent == null ? value : value - parent.position;
 		}
 
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 
 		public void Rotate(Vector3 axis, float angle) { rotation = rotation * Quaternion.AngleAxis(angle, axis); }
 
