@@ -32,12 +32,12 @@ public class MenuTests {
 		Global.killedMonsters = 3;
 		Global.IS_NOT_PAUSED = false;
 		PlayerMovement.HEALTH = 2;
-		GameObject loading = GameObject.Find("loading");
 
-		Play.Do("key Space");
+		string screen = Play.Do("key Space");
+		Assert.StartsWith("== MainMenu\n", screen);
+		Assert.Contains("[loading] loading\n", screen);
 
-		Assert.True(loading.GetComponent<GUITexture>().enabled);
-		Assert.Equal("6lvl", Engine.scene);
+		Assert.StartsWith("== 6lvl\n", Play.Do("wait 1"));
 		Assert.Equal(3000f, Global.METRES);
 		Assert.Equal(6, Global.CUR_LEVEL);
 		Assert.Equal(0, Global.killedMonsters);

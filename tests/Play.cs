@@ -42,7 +42,7 @@ static class Play {
 	/// <summary>Starts a run from the menu's Play button.</summary>
 	public static string Run() {
 		Menu();
-		return Do("tap 75 80", "wait 1");
+		return Do("tap 75 80", "wait 2");
 	}
 
 	/// <summary>Runs the commands and returns the last screen.</summary>

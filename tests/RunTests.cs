@@ -36,7 +36,7 @@ public class RunTests {
 	public void DodgerSteersFasterAndTiltSteersWhenChosen() {
 		Play.Menu();
 		Global.PERKNUM1 = 4;
-		Play.Do("tap 75 80", "key D 4");
+		Play.Do("tap 75 80", "wait 1", "key D 4");
 		Assert.Equal(0.3f, PlayerMovement.Serfing, 3);
 
 		PlayerMovement.Serfing = 0;
@@ -49,7 +49,7 @@ public class RunTests {
 	public void ZombiesApproachTurnToTheMiddleAndRespawnBehindAtTheirLevelsHealth() {
 		Play.Menu();
 		Global.PERKNUM1 = 5;
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		Assert.Equal("3lvl", Engine.scene);
 		Assert.Equal(160f, ZombieMovement.health[0]);
 		Assert.Equal(0.003f, ZombieMovement.speed[2]);
@@ -90,7 +90,7 @@ public class RunTests {
 	public void SecondChanceRefillsHealthOnce() {
 		Play.Menu();
 		Global.PERKNUM2 = 1;
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		Away();
 		PlayerMovement.HEALTH = 1;
 		Place(1, 0, 0.5f);
@@ -132,7 +132,7 @@ public class RunTests {
 	public void DoubleDamagePerkDoublesAHit() {
 		Play.Menu();
 		Global.PERKNUM2 = 3;
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		ZombieMovement.health[0] = 1000;
 		ShootAhead(1);
 		float loss = 1000 - ZombieMovement.health[0];
@@ -159,7 +159,7 @@ public class RunTests {
 		Global.CURRENT_WEAPON = 3;
 		Global.Grenades = 2;
 		Global.Health = 3;
-		string screen = Play.Do("tap 75 80", "wait 1");
+		string screen = Play.Do("tap 75 80", "wait 2");
 		foreach (string line in new[] { "Grenades: 2", "Health: 3", "Amo: 20", "AddAmo: 100/", "MONEY: 3000$" })
 			Assert.Contains(line + "\n", screen);
 
@@ -178,7 +178,7 @@ public class RunTests {
 	public void GrenadeKillsTheZombiesAheadPaysAndItsFlameDriftsAfter() {
 		Play.Menu();
 		Global.Grenades = 1;
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		Away();
 		Place(1, 0, 3);
 		Place(2, 2, 6);
@@ -201,7 +201,7 @@ public class RunTests {
 	public void MedkitRestoresHealthOnce() {
 		Play.Menu();
 		Global.Health = 1;
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		PlayerMovement.HEALTH = 5;
 		string screen = Play.Do("tap 77 5", "wait 1");
 		Assert.Equal(20, PlayerMovement.HEALTH);
@@ -233,7 +233,7 @@ public class RunTests {
 	public void BonusMagnetPaysEveryFiveHundredSteps() {
 		Play.Menu();
 		Global.PERKNUM2 = 2;
-		Play.Do("tap 75 80");
+		Play.Do("tap 75 80", "wait 1");
 		PlayerMovement.HEALTH = 100000;
 		Play.Do("wait 500");
 		Assert.Equal(3000, Global.GET_MONEY());
@@ -245,7 +245,7 @@ public class RunTests {
 	public void SceneryIsSpreadAheadAndScrollsWithSoundsAsTheOptionsSay() {
 		Play.Menu();
 		UnityEngine.Random.InitState(1);
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		GameObject[] moving = GameObject.FindGameObjectsWithTag("simple_movement");
 		Transform copy = Array.Find(moving, o => o.name.StartsWith("Tree")).transform;
 		float z = copy.position.z, house = Find("House").position.z, plane = Find("Plane").position.z;
@@ -265,7 +265,7 @@ public class RunTests {
 
 		Play.Menu();
 		Global.SET_SOUND(false);
-		Play.Do("tap 75 80", "wait 1");
+		Play.Do("tap 75 80", "wait 2");
 		Assert.Equal(1, GameObject.Find("Music").GetComponent<AudioSource>().plays);
 		Assert.Equal(0, GameObject.Find("BirdsSound").GetComponent<AudioSource>().plays);
 	}
@@ -274,16 +274,16 @@ public class RunTests {
 	public void PastEachMarkTheNextLevelLoadsThroughNewLevel() {
 		Play.Run();
 		Global.METRES = 1000.05f;
-		Play.Do("wait 1");
+		Play.Do("wait 2");
 		Assert.Equal("NewLevel", Engine.scene);
 		Assert.Equal(2, Global.CUR_LEVEL);
-		Play.Do("wait 1");
+		Play.Do("wait 2");
 		Assert.Equal("2lvl", Engine.scene);
 		Play.Do("wait 1");
 		Assert.Equal(100f, ZombieMovement.health[2]);
 
 		Global.METRES = 2000.05f;
-		Play.Do("wait 2");
+		Play.Do("wait 3");
 		Assert.Equal("3lvl", Engine.scene);
 	}
 

@@ -13,7 +13,8 @@ namespace UnityEngine {
 
 	/// <summary>
 	/// One step is one fixed step of 20 ms: Start for behaviours not started yet, FixedUpdate, the
-	/// trigger check, Update, the coroutines and OnGUI; then a requested scene load or quit.
+	/// trigger check, Update, the coroutines and OnGUI; then a requested scene load (an async one a
+	/// step later, so that the scene that asked shows its loading screen) or quit.
 	/// </summary>
 	public static class Engine {
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -22,6 +23,7 @@ namespace UnityEngine {
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 		static string requested;
 		static AsyncOperation loading;
+		static int delay;
 
 		public static List<GameObject> objects = new List<GameObject>();
 		public static string scene;
@@ -42,6 +44,7 @@ namespace UnityEngine {
 		internal static void Request(string name, AsyncOperation operation) {
 			requested = name;
 			loading = operation;
+			delay = operation == null ? 0 : 1;
 		}
 
 		internal static void Start(IEnumerator routine) {
@@ -67,7 +70,7 @@ namespace UnityEngine {
 					routines.Remove(routine);
 			Call(behaviours, "OnGUI");
 			Input.EndStep();
-			if (requested != null && !quit) {
+			if (requested != null && !quit && delay-- == 0) {
 				string name = requested;
 				AsyncOperation op = loading;
 				requested = null;
