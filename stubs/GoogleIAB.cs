@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Google Play billing plug-in (GoogleIAB, GoogleIABManager, GooglePurchase). It
- * reaches no store and answers unpaid: purchaseProduct never raises purchaseSucceededEvent, so no
- * purchase succeeds. consumeProduct raises consumePurchaseSucceededEvent for that product.
+ * reaches no store and answers unpaid: purchaseProduct prints the product asked for and never raises
+ * purchaseSucceededEvent, so no purchase succeeds. consumeProduct raises
+ * consumePurchaseSucceededEvent for that product.
  */
 using System;
 
@@ -29,6 +30,7 @@ public static class GoogleIAB {
 
 	public static void purchaseProduct(string productId) {
 		requested = productId;
+		Console.WriteLine("store: " + productId + " (unpaid)");
 	}
 
 	public static void consumeProduct(string productId) {
