@@ -180,7 +180,7 @@ public class MainMenu : MonoBehaviour {
 		if (state == State.Play) {
 			
 			if ((pos.x > Width (60) && pos.x < Width (90) && pos.y > Height (70) && pos.y < Height (95) && delay <= 0f && !isPos) || 
-			    Input.GetKey("space")) {
+			    (Input.GetKey("space") && delay <= 0f)) {
 				
 				GameObject.Find("loading").GetComponent<GUITexture>().enabled = true;
 				
@@ -281,7 +281,7 @@ public class MainMenu : MonoBehaviour {
 			    pos.y > Height (80) && 
 			    pos.y < Height (100) && 
 			    delay <= 0f && 
-			    !isPos && (Global.GET_MONEY() >= 500) && (Global.Health < 5)){
+			    !isPos){
 				if ((Global.GET_MONEY() >= 500) && (Global.Health < 5))
 				{
 					delay = 500f;
@@ -876,7 +876,7 @@ public class MainMenu : MonoBehaviour {
 						delay = 1000f;
 					}
 				}
-				else
+				else if(!Global.IS_WEAPON_BOUGHT (weap_in_wb))
 				{
 					state = State.YouDontHaveSilver;
 					delay = 1000f;
