@@ -34,7 +34,7 @@ public class Dying : MonoBehaviour {
 
 		GameObject.Find("Camera").transform.Rotate(new Vector3(0.1f, 0, 1), Mathf.Sin(cycle)/100);
 
-		if (Input.GetKeyDown(KeyCode.Escape) || Input.touchCount > 0) {
+		if (Input.GetKey(KeyCode.Escape) || Input.touchCount > 0) {
 			Application.LoadLevel("MainMenu");
 		}
 	}

@@ -44,7 +44,7 @@ public class Movement : MonoBehaviour
 			try{
 				if(Global.IS_SOUND_ON() && Random.Range(0,1000)>998)
 				{
-					int rand =Random.Range(994,999);
+					int rand =Random.Range(994,1000);
 					if(rand == 996)
 					{
 						molnTimer = 0.2f;

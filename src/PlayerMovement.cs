@@ -172,7 +172,7 @@ public class PlayerMovement : MonoBehaviour
 								{
 									Serfing+=0.2f;
 								}
-								HEALTH -=Random.Range(0,1);
+								HEALTH -=Random.Range(0,2);
 							}
 							if(HEALTH >0)
 							{

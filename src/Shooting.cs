@@ -428,7 +428,7 @@ public static class Weapon
 	{
 			//AMO_COST - цена всей пачки, HOLDER - из какого количество патронов состоит пачка 
 			float tt = 1 + Global.CUR_LEVEL * 2.0f / 10.0f;
-			float cost = AMO_COST/HOLDER;
+			float cost = (float)AMO_COST/HOLDER;
 			if(cost==0)cost=1;
 			float zcost = (zombieHelth * Global.CUR_LEVEL / (DAMAGE_MIN * 100 * (ACCURACY-0.3f)));
 			if(zcost <= 1)	
