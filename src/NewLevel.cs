@@ -16,12 +16,12 @@ public class NewLevel : MonoBehaviour
 
 	private void OnGUI()
 	{
-		float a = Screen.width* 256/1179;
-		float b = Screen.height* 528 / 664;
-		float  c = Screen.width* 635/1179;
-		float d= Screen.height* 64/664;
+		float barX = Screen.width* 256/1179;
+		float barY = Screen.height* 528 / 664;
+		float  barWidth = Screen.width* 635/1179;
+		float barHeight= Screen.height* 64/664;
 		
-		GUI.HorizontalScrollbar(new Rect(a,b,c ,d),0 , async.progress*100, 0, 100);
+		GUI.HorizontalScrollbar(new Rect(barX,barY,barWidth ,barHeight),0 , async.progress*100, 0, 100);
 	}
 
 	// Update is called once per frame
@@ -30,7 +30,7 @@ public class NewLevel : MonoBehaviour
 
 	}
 
-	System.Collections.IEnumerator StartLevel()
+	IEnumerator StartLevel()
 	{
 		async = Application.LoadLevelAsync(Global.CUR_LEVEL + "lvl");
 		

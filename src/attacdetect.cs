@@ -17,9 +17,8 @@ public class attacdetect : MonoBehaviour
 	{
 		if (other.gameObject.name == "target")
 		{
-			string name = base.gameObject.transform.parent.name;
 			Global.isEnemyCol = true;
-			Global.KilledEnemy = name;
+			Global.KilledEnemy = gameObject.transform.parent.name;
 		}
 	}
 }
