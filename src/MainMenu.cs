@@ -75,20 +75,20 @@ public class MainMenu : MonoBehaviour {
 		GameObject.Find("WeapDamag").GetComponent<GUIText>().enabled = false;
 		GameObject.Find("WeapHolder").GetComponent<GUIText>().enabled = false;
 
-		GameObject.Find("Money1").GetComponent<GUIText>().fontSize = (int)Screen.height/20;
-		GameObject.Find("Gold1").GetComponent<GUIText>().fontSize = (int)Screen.height/20;
-		GameObject.Find("CostMoney1").GetComponent<GUIText>().fontSize = (int)Screen.height/20;
-		GameObject.Find("CostGold1").GetComponent<GUIText>().fontSize = (int)Screen.height/20;
-		GameObject.Find("Grenades").GetComponent<GUIText>().fontSize = (int)Screen.height/20;
-		GameObject.Find("Health").GetComponent<GUIText>().fontSize = (int)Screen.height/20;
-		GameObject.Find("MoneyGold").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
-		GameObject.Find("WeapAccur").GetComponent<GUIText>().fontSize = (int)Screen.height/26;
-		GameObject.Find("WeapDamag").GetComponent<GUIText>().fontSize = (int)Screen.height/26;
-		GameObject.Find("WeapHolder").GetComponent<GUIText>().fontSize = (int)Screen.height/26;
-		GameObject.Find("WeaponName").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
+		GameObject.Find("Money1").GetComponent<GUIText>().fontSize = Screen.height/20;
+		GameObject.Find("Gold1").GetComponent<GUIText>().fontSize = Screen.height/20;
+		GameObject.Find("CostMoney1").GetComponent<GUIText>().fontSize = Screen.height/20;
+		GameObject.Find("CostGold1").GetComponent<GUIText>().fontSize = Screen.height/20;
+		GameObject.Find("Grenades").GetComponent<GUIText>().fontSize = Screen.height/20;
+		GameObject.Find("Health").GetComponent<GUIText>().fontSize = Screen.height/20;
+		GameObject.Find("MoneyGold").GetComponent<GUIText>().fontSize = Screen.height/15;
+		GameObject.Find("WeapAccur").GetComponent<GUIText>().fontSize = Screen.height/26;
+		GameObject.Find("WeapDamag").GetComponent<GUIText>().fontSize = Screen.height/26;
+		GameObject.Find("WeapHolder").GetComponent<GUIText>().fontSize = Screen.height/26;
+		GameObject.Find("WeaponName").GetComponent<GUIText>().fontSize = Screen.height/15;
 
-		GameObject.Find("money").GetComponent<GUIText>().fontSize = (int)Screen.height/17;
-		GameObject.Find("gold").GetComponent<GUIText>().fontSize = (int)Screen.height/17;
+		GameObject.Find("money").GetComponent<GUIText>().fontSize = Screen.height/17;
+		GameObject.Find("gold").GetComponent<GUIText>().fontSize = Screen.height/17;
 
 		GoogleIAB.init("YOUR_GOOGLE_PLAY_LICENSE_KEY");
 		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
@@ -688,10 +688,10 @@ public class MainMenu : MonoBehaviour {
 		{
 			GameObject.Find("UsePerk").GetComponent<GUITexture>().enabled = true;
 			GameObject.Find("PerkName").GetComponent<GUIText>().enabled = true;
-			GameObject.Find("PerkName").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
+			GameObject.Find("PerkName").GetComponent<GUIText>().fontSize = Screen.height/15;
 			GameObject.Find("PerkName").GetComponent<GUIText>().text =  Perks.GET_NAME(ChousenPerk);
 			GameObject.Find("PerkDescription").GetComponent<GUIText>().enabled = true;
-			GameObject.Find("PerkDescription").GetComponent<GUIText>().fontSize = (int)Screen.height/25;
+			GameObject.Find("PerkDescription").GetComponent<GUIText>().fontSize = Screen.height/25;
 			GameObject.Find("PerkDescription").GetComponent<GUIText>().text =  Perks.GET_DISCRIPTION (ChousenPerk);
 			
 			if (pos.x > Width (50) && pos.x < Width (80) && pos.y > Height (60) && pos.y < Height (80) && delay <= 0f && !isPos)
@@ -728,14 +728,14 @@ public class MainMenu : MonoBehaviour {
 				GameObject.Find("CostGold").GetComponent<GUIText>().enabled = true;
 				GameObject.Find("CostSilver").GetComponent<GUIText>().enabled = true;
 				GameObject.Find("PerkName").GetComponent<GUIText>().enabled = true;
-				GameObject.Find("PerkName").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
-				GameObject.Find("CostGold").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
-				GameObject.Find("CostSilver").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
+				GameObject.Find("PerkName").GetComponent<GUIText>().fontSize = Screen.height/15;
+				GameObject.Find("CostGold").GetComponent<GUIText>().fontSize = Screen.height/15;
+				GameObject.Find("CostSilver").GetComponent<GUIText>().fontSize = Screen.height/15;
 				GameObject.Find("PerkName").GetComponent<GUIText>().text =  Perks.GET_NAME(ChousenPerk);
 				GameObject.Find("CostGold").GetComponent<GUIText>().text =  Perks.GET_COST_GOLD(ChousenPerk).ToString();
 				GameObject.Find("CostSilver").GetComponent<GUIText>().text =  Perks.GET_COST_SILVER(ChousenPerk).ToString();
 				GameObject.Find("PerkDescription").GetComponent<GUIText>().enabled = true;
-				GameObject.Find("PerkDescription").GetComponent<GUIText>().fontSize = (int)Screen.height/25;
+				GameObject.Find("PerkDescription").GetComponent<GUIText>().fontSize = Screen.height/25;
 				GameObject.Find("PerkDescription").GetComponent<GUIText>().text =  Perks.GET_DISCRIPTION (ChousenPerk);
 				
 				if (pos.x > Width (30) && 
@@ -1272,10 +1272,10 @@ public class MainMenu : MonoBehaviour {
 			GameObject.Find("ResTotalKill").GetComponent<GUIText>().enabled = true;
 			GameObject.Find("ResTotalRan").GetComponent<GUIText>().enabled = true;
 			
-			GameObject.Find("ResLastKills").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
-			GameObject.Find("ResLastRan").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
-			GameObject.Find("ResTotalKill").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
-			GameObject.Find("ResTotalRan").GetComponent<GUIText>().fontSize = (int)Screen.height/15;
+			GameObject.Find("ResLastKills").GetComponent<GUIText>().fontSize = Screen.height/15;
+			GameObject.Find("ResLastRan").GetComponent<GUIText>().fontSize = Screen.height/15;
+			GameObject.Find("ResTotalKill").GetComponent<GUIText>().fontSize = Screen.height/15;
+			GameObject.Find("ResTotalRan").GetComponent<GUIText>().fontSize = Screen.height/15;
 			
 			
 			GameObject.Find("ResLastKills").GetComponent<GUIText>().text = Global.GET_LAST_KILL().ToString();
@@ -1505,11 +1505,11 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	float Width(int percent){
-		return ((float)Screen.width * (float)percent)/100.0f;
+		return ((float)Screen.width * percent)/100.0f;
 	}
 	
 	float Height(int percent){
-		return ((float)Screen.height * (float)percent)/100.0f;
+		return ((float)Screen.height * percent)/100.0f;
 	}
 	
 	private IEnumerator StartLevel()

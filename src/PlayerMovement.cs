@@ -219,7 +219,7 @@ public class PlayerMovement : MonoBehaviour
 				dyingTimer=0;
 			}
 			cycle+=0.2f;
-			if(cycle>6.2831855f)
+			if(cycle>2 * Mathf.PI)
 			{
 				cycle=0;
 			}

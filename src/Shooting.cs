@@ -150,8 +150,7 @@ public class Shooting : MonoBehaviour {
 					Global.killedMonsters++;
 					if(Interface.MessageTimer==0)TempKilling=0;
 					TempKilling++;
-					int prize = 0;
-					prize = Weapon.GIVE_ME_MY_MONEY_MAN(Zombie.GET_HELTH(Zombie.GET_ZOMBIES_ID_FROM_LEVEL(Global.CUR_LEVEL)[zombie_rank], 1));
+					int prize = Weapon.GIVE_ME_MY_MONEY_MAN(Zombie.GET_HELTH(Zombie.GET_ZOMBIES_ID_FROM_LEVEL(Global.CUR_LEVEL)[zombie_rank], 1));
 					if(TempKilling==1)Interface.SetMessage("One Kill! +"+prize+"$");
 					float koef = 1f;
 					if(TempKilling==2)koef=1.1f;
