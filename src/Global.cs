@@ -30,10 +30,9 @@ public static class Global {
 	/// </summary>
 	public static int Grenades;
 	/// <summary>
-	/// Interface treats this as a medkit count: it is shown on the HUD and drops by one each time
-	/// health is restored.
+	/// Shown on the HUD; drops by one each time Interface restores health.
 	/// </summary>
-	public static int Health;
+	public static int Medkits;
 
 	public static int CUR_LEVEL = 1;
 

@@ -64,7 +64,7 @@ public class Interface : MonoBehaviour {
 			// 1,235m and 5.2 as 05m.
 			Metres.GetComponent<GUIText> ().text = Global.METRES.ToString ("###,00") + "m";
 			Grenades.GetComponent<GUIText> ().text = Global.Grenades.ToString ();
-			Health.GetComponent<GUIText> ().text = Global.Health.ToString ();
+			Health.GetComponent<GUIText> ().text = Global.Medkits.ToString ();
 
 			// This block is skipped while paused, so a message stays on screen until play resumes.
 			if (MessageTimer > 0) {
@@ -130,9 +130,9 @@ public class Interface : MonoBehaviour {
 			
 			if (GUI.Button(new Rect(Screen.width*0.7f,0,Screen.width*0.14f,Screen.height*0.12f), "fghfgh"))
 			{
-				if (Global.Health > 0) {
+				if (Global.Medkits > 0) {
 					PlayerMovement.RecoverHealth();
-					Global.Health -= 1;
+					Global.Medkits -= 1;
 				} else {
 					SetMessage("You Have No Medicaments!");
 				}

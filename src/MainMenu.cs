@@ -254,7 +254,7 @@ public class MainMenu : MonoBehaviour {
 			GameObject.Find("weapon_in_play").GetComponent<GUITexture>().texture = GetWeaponPicture(Global.CURRENT_WEAPON).GetComponent<GUITexture>().texture;
 			
 			GameObject.Find("Grenades").GetComponent<GUIText>().text = Global.Grenades.ToString();
-			GameObject.Find("Health").GetComponent<GUIText>().text = Global.Health.ToString();
+			GameObject.Find("Health").GetComponent<GUIText>().text = Global.Medkits.ToString();
 			
 			
 			if (pos.x > Width (40) && 
@@ -282,13 +282,13 @@ public class MainMenu : MonoBehaviour {
 			    pos.y < Height (100) && 
 			    delay <= 0f && 
 			    !isPos){
-				if ((Global.GET_MONEY() >= 500) && (Global.Health < 5))
+				if ((Global.GET_MONEY() >= 500) && (Global.Medkits < 5))
 				{
 					delay = 500f;
 					if (Global.IS_SOUND_ON ())
 						GameObject.Find ("btn_click").GetComponent<AudioSource> ().Play ();
 					
-					Global.Health++;
+					Global.Medkits++;
 					Global.ADD_MONEY (-500);
 				}
 				else if(Global.IS_SOUND_ON ())

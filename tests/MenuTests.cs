@@ -203,7 +203,7 @@ public class MenuTests {
 
 		Play.Do("tap 50 90", "wait 25", "tap 50 90", "wait 25");
 		string screen = Play.Do("wait 1");
-		Assert.Equal(1, Global.Health);
+		Assert.Equal(1, Global.Medkits);
 		Assert.Contains("Health: 1\n", screen);
 		Assert.Contains("Grenades: 5\n", screen);
 		Assert.Equal(0, Global.GET_MONEY());

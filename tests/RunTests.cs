@@ -158,7 +158,7 @@ public class RunTests {
 		Play.Menu();
 		Global.CURRENT_WEAPON = 3;
 		Global.Grenades = 2;
-		Global.Health = 3;
+		Global.Medkits = 3;
 		string screen = Play.Do("tap 75 80", "wait 2");
 		foreach (string line in new[] { "Grenades: 2", "Health: 3", "Amo: 20", "AddAmo: 100/", "MONEY: 3000$" })
 			Assert.Contains(line + "\n", screen);
@@ -200,7 +200,7 @@ public class RunTests {
 	[Fact]
 	public void MedkitRestoresHealthOnce() {
 		Play.Menu();
-		Global.Health = 1;
+		Global.Medkits = 1;
 		Play.Do("tap 75 80", "wait 2");
 		PlayerMovement.HEALTH = 5;
 		string screen = Play.Do("tap 77 5", "wait 1");
