@@ -426,7 +426,7 @@ public static class Weapon
 	public static int GIVE_ME_MY_MONEY_MAN(float zombieHelth)
 	{
 			//AMO_COST - цена всей пачки, HOLDER - из какого количество патронов состоит пачка 
-			float tt = 1 + Global.CUR_LEVEL * 2.0f / 10.0f;
+			float levelKoef = 1 + Global.CUR_LEVEL * 2.0f / 10.0f;
 			float cost = (float)AMO_COST/HOLDER;
 			if(cost==0)cost=1;
 			float zcost = (zombieHelth * Global.CUR_LEVEL / (DAMAGE_MIN * 100 * (ACCURACY-0.3f)));
@@ -450,7 +450,7 @@ public static class Weapon
 			zcost = 9;
 			if(zcost>9)
 			zcost = 10;			
-			return (int)(tt * (cost * zcost * PRIZE_KOEF));
+			return (int)(levelKoef * (cost * zcost * PRIZE_KOEF));
 	}	
 }
 //==================================================

@@ -27,16 +27,16 @@ public class ZombieMovement : MonoBehaviour
 					zombies[i].transform.LookAt(new Vector3(0, zombies[i].transform.position.y, -1));
 					if (zombies[i].transform.position.z > 0)
 					{
-						float fa = 0;
+						float toCentre = 0;
 						if (zombies[i].transform.position.x > 0.5f)
 						{
-							fa = -0.005f;
+							toCentre = -0.005f;
 						}
 						if (zombies[i].transform.position.x < -0.5f)
 						{
-							fa = 0.005f;
+							toCentre = 0.005f;
 						}
-						zombies[i].transform.position += new Vector3(PlayerMovement.Serfing * -0.05f + fa, 0, -0.05f + speed[i] * -1f);
+						zombies[i].transform.position += new Vector3(PlayerMovement.Serfing * -0.05f + toCentre, 0, -0.05f + speed[i] * -1f);
 						if (zombies[i].transform.position.x < speed[i] * -0.3f)
 						{
 							if (zombies[i].transform.position.z < 4)
